@@ -1,4 +1,6 @@
 using Longbow.OAuth;
+using Microsoft.AspNetCore.Authentication;
+using System.Security.Claims;
 
 namespace Longbow.GitHubAuth
 {
@@ -19,6 +21,8 @@ namespace Longbow.GitHubAuth
             UserInformationEndpoint = "https://api.github.com/user";
 
             HomePath = "/Home/Index";
+            CallbackPath = "/signin-github";
+            ClaimActions.MapJsonKey(ClaimTypes.Name, "login");
         }
     }
 }
