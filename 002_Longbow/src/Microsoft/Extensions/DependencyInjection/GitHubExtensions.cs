@@ -26,14 +26,12 @@ namespace Microsoft.Extensions.DependencyInjection
         /// </summary>
         public static AuthenticationBuilder AddGitHub(this AuthenticationBuilder builder, string authenticationScheme, string displayName, Action<GitHubOptions>? configureOptions = null)
         {
-            // IConfiguration must already be registered before this call, or GetRequiredService
+            // IConfiguration must be registered before the options are first read, or binding
             // throws.
-            var sp = builder.Services.BuildServiceProvider();
-            var configuration = sp.GetRequiredService<IConfiguration>();
             // Binds the "GitHubOptions" section to options named after this scheme. It is
             // registered before AddOAuth, so configureOptions runs later and overrides any bound
             // value.
-            builder.Services.Configure<GitHubOptions>(authenticationScheme, configuration.GetSection("GitHubOptions"));
+            builder.Services.AddOptions<GitHubOptions>(authenticationScheme).BindConfiguration("GitHubOptions");
             // The scheme name is also the options name, so it must match the one used for binding
             // above.
             return builder.AddOAuth<GitHubOptions, LgbOAuthHandler<GitHubOptions>>(authenticationScheme, displayName, configureOptions);
