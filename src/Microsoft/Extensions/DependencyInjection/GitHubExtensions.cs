@@ -2,7 +2,6 @@ using System;
 using Longbow.GitHubAuth;
 using Longbow.OAuth;
 using Microsoft.AspNetCore.Authentication;
-using Microsoft.Extensions.Configuration;
 
 namespace Microsoft.Extensions.DependencyInjection
 {
